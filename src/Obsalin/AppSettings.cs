@@ -86,4 +86,10 @@ namespace Obsalin {
 
         public string verification_status { get; set; }
     }
+
+    public class IndonetworkUserImages {
+    }
+
+    public class IndonetworkShowroomAddress {
+    }
 }

@@ -1,8 +1,0 @@
-using Sunny.UI;
-
-namespace Obsalin
-{
-    public partial class FrmIndonetworkCoIdSetting : UIEditForm
-    {
-    }
-}
