@@ -19,10 +19,10 @@ namespace Obsalin
             this.BtnSettings = new Button { AutoSize = true, Text = "Settings" };
             this.Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
             this.LblCount = new Label { Dock = DockStyle.Bottom };
-            this.Keyword.TextChanged += new System.EventHandler(this.Keyword_TextChanged);
-            this.BtnSettings.Click += new System.EventHandler(this.BtnSettings_Click);
-            this.Bar.Controls.AddRange(new Control[] { this.LblKeyword, this.Keyword, this.BtnSettings });
-            this.Controls.AddRange(new Control[] { this.Grid, this.LblCount, this.Bar });
+            this.Keyword.TextChanged += this.Keyword_TextChanged;
+            this.BtnSettings.Click += this.BtnSettings_Click;
+            this.Bar.Controls.AddRange(new Control[] { LblKeyword, Keyword, BtnSettings });
+            this.Controls.AddRange(new Control[] { Grid, LblCount, Bar });
             this.ClientSize = new System.Drawing.Size(800, 450);
             this.Text = "FrmGdeRu";
         }

@@ -1,6 +1,5 @@
 /*
- * The working form of one account: a keyword box, the options dialog and a grid of the collected
- * leads. Start() collects leads from the site in the background under the session's options.
+ * The working form of one account. Start() collects leads from the site in the background.
  */
 using System;
 using System.Configuration;
@@ -18,7 +17,6 @@ namespace Obsalin
 {
     public partial class FrmGdeRu : Form
     {
-        /// <summary>The site's address, from the appSettings key BaseUrl.</summary>
         public static string BaseUrl = ConfigurationManager.AppSettings["BaseUrl"];
 
         public AppSession Session;
@@ -76,7 +74,6 @@ namespace Obsalin
             if (IsHandleCreated && !IsDisposed) BeginInvoke(new Action(ShowResults));
         }
 
-        /// <summary>Reads the current page and queues its users not seen before; false when there are none.</summary>
         private bool ReadList(WebClient web)
         {
             var s = Session;

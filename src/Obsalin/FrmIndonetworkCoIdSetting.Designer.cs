@@ -12,9 +12,9 @@ namespace Obsalin
             this.TabOptions = new TabPage();
             this.TabFilters = new TabPage();
             this.LblLogin = new UILabel { AutoSize = true };
-            this.LblUsername = new UILabel { Width = 130 };
+            this.LblUsername = new UILabel();
             this.Username = new UITextBox { Width = 220 };
-            this.LblPassword = new UILabel { Width = 130 };
+            this.LblPassword = new UILabel();
             this.Password = new UITextBox { Width = 220, UseSystemPasswordChar = true };
             this.LblOptions = new UILabel { AutoSize = true };
             this.LblPhoneFormat = new UILabel { Width = 130, Text = "Phone format" };
@@ -24,56 +24,55 @@ namespace Obsalin
             this.FilterPhoneInitialInfo = new UILabel { AutoSize = true };
             this.IsSaveOnlyHasPhone = new UICheckBox { AutoSize = true };
             this.LblInterval = new UILabel { AutoSize = true };
-            this.LblIntervalList = new UILabel { Width = 130 };
+            this.LblIntervalList = new UILabel();
             this.IntervalListMin = new UITextBox { Width = 50 };
             this.uiLabel11 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalListMax = new UITextBox { Width = 50 };
             this.LblSecond1 = new UILabel { AutoSize = true };
-            this.LblIntervalNextPage = new UILabel { Width = 130 };
+            this.LblIntervalNextPage = new UILabel();
             this.IntervalNextPageMin = new UITextBox { Width = 50 };
             this.uiLabel7 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalNextPageMax = new UITextBox { Width = 50 };
             this.LblSecond2 = new UILabel { AutoSize = true };
-            this.LblIntervalDetail = new UILabel { Width = 130 };
+            this.LblIntervalDetail = new UILabel();
             this.IntervalDetailMin = new UITextBox { Width = 50 };
             this.uiLabel1 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalDetailMax = new UITextBox { Width = 50 };
             this.LblSecond3 = new UILabel { AutoSize = true };
             this.BtnReset = new UISymbolButton { AutoSize = true };
             this.LblFilterUrls = new UILabel { Dock = DockStyle.Top };
-            this.FilterUrls = new UITextBox { Dock = DockStyle.Fill, Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical };
+            this.FilterUrls = new UITextBox { Dock = DockStyle.Fill, Multiline = true, ScrollBars = ScrollBars.Vertical };
 
             this.PhoneFormat.Items.AddRange(new object[] { "佺+62✡812-3456-7890", "佺+60✡12-345-6789", "佺+65✡8123-4567" });
 
             options.Controls.AddRange(new Control[] {
-                this.LblLogin, this.LblUsername, this.Username, this.LblPassword, this.Password,
-                this.LblOptions, this.LblPhoneFormat, this.PhoneFormat, this.LblFilterPhoneInitial, this.FilterPhoneInitial,
-                this.FilterPhoneInitialInfo, this.IsSaveOnlyHasPhone, this.LblInterval,
-                this.LblIntervalList, this.IntervalListMin, this.uiLabel11, this.IntervalListMax, this.LblSecond1,
-                this.LblIntervalNextPage, this.IntervalNextPageMin, this.uiLabel7, this.IntervalNextPageMax, this.LblSecond2,
-                this.LblIntervalDetail, this.IntervalDetailMin, this.uiLabel1, this.IntervalDetailMax, this.LblSecond3,
-                this.BtnReset });
-            foreach (Control lineEnd in new Control[] { this.LblLogin, this.Username, this.Password, this.LblOptions, this.PhoneFormat,
-                this.FilterPhoneInitial, this.FilterPhoneInitialInfo, this.IsSaveOnlyHasPhone, this.LblInterval,
-                this.LblSecond1, this.LblSecond2, this.LblSecond3 })
+                LblLogin, LblUsername, Username, LblPassword, Password,
+                LblOptions, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial,
+                FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval,
+                LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3,
+                BtnReset });
+            foreach (Control lineEnd in new Control[] { LblLogin, Username, Password, LblOptions, PhoneFormat,
+                FilterPhoneInitial, FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval,
+                LblSecond1, LblSecond2, LblSecond3 })
             {
                 options.SetFlowBreak(lineEnd, true);
             }
             this.TabOptions.Controls.Add(options);
-            this.TabFilters.Controls.AddRange(new Control[] { this.FilterUrls, this.LblFilterUrls });
-            this.Tab1.TabPages.AddRange(new TabPage[] { this.TabOptions, this.TabFilters });
+            this.TabFilters.Controls.AddRange(new Control[] { FilterUrls, LblFilterUrls });
+            this.Tab1.TabPages.AddRange(new TabPage[] { TabOptions, TabFilters });
             this.Controls.Add(this.Tab1);
             this.Tab1.BringToFront();
 
-            this.Load += new System.EventHandler(this.FrmIndonetworkCoIdSetting_Load);
-            this.PhoneFormat.SelectedIndexChanged += new System.EventHandler(this.PhoneFormat_SelectedIndexChanged);
-            this.FilterPhoneInitial.TextChanged += new System.EventHandler(this.FilterPhoneInitial_TextChanged);
-            this.IsSaveOnlyHasPhone.CheckedChanged += new System.EventHandler(this.IsSaveOnlyHasPhone_CheckedChanged);
-            this.BtnReset.Click += new System.EventHandler(this.BtnReset_Click);
-            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.Load += this.FrmIndonetworkCoIdSetting_Load;
+            this.PhoneFormat.SelectedIndexChanged += this.PhoneFormat_SelectedIndexChanged;
+            this.FilterPhoneInitial.TextChanged += this.FilterPhoneInitial_TextChanged;
+            this.IsSaveOnlyHasPhone.CheckedChanged += this.IsSaveOnlyHasPhone_CheckedChanged;
+            this.BtnReset.Click += this.BtnReset_Click;
+            this.btnOK.Click += this.btnOK_Click;
 
             this.ClientSize = new System.Drawing.Size(560, 520);
-            this.StartPosition = FormStartPosition.CenterParent;
         }
     }
 }

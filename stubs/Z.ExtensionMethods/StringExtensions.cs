@@ -20,7 +20,6 @@ namespace Z.ExtensionMethods
             return @this.Substring(Math.Max(0, @this.Length - length));
         }
 
-        /// <summary>The text between the first before and the next after, or "" when either is missing.</summary>
         public static string GetBetween(this string @this, string before, string after)
         {
             int start = @this.IndexOf(before, StringComparison.Ordinal);
@@ -30,7 +29,6 @@ namespace Z.ExtensionMethods
             return end < 0 ? "" : @this.Substring(start, end - start);
         }
 
-        /// <summary>RSA with the key pair kept in the key container named key; Base64 text out.</summary>
         public static string EncryptRSA(this string @this, string key)
         {
             using (var rsa = Rsa(key))
