@@ -17,9 +17,9 @@ namespace Obsalin
             this.LblPassword = new UILabel();
             this.Password = new UITextBox { Width = 220, UseSystemPasswordChar = true };
             this.LblOptions = new UILabel { AutoSize = true };
-            this.LblPhoneFormat = new UILabel { Width = 130, Text = "Phone format" };
+            this.LblPhoneFormat = new UILabel { Text = "Phone format" };
             this.PhoneFormat = new UIComboBox { Width = 220, DropDownStyle = ComboBoxStyle.DropDownList };
-            this.LblFilterPhoneInitial = new UILabel { Width = 130, Text = "Phone initials" };
+            this.LblFilterPhoneInitial = new UILabel { Text = "Phone initials" };
             this.FilterPhoneInitial = new UITextBox { Width = 220 };
             this.FilterPhoneInitialInfo = new UILabel { AutoSize = true };
             this.IsSaveOnlyHasPhone = new UICheckBox { AutoSize = true };
