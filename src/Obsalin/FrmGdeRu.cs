@@ -108,7 +108,7 @@ namespace Obsalin
             }
             s.Results.Add(new Lead { Id = target.Id, Name = user.name, Phone = phone });
             s.JmlInsert++;
-            s.LastUpdate = DateTime.Now;
+            s.LastUpdate = DateTime.UtcNow;
             AddLog($"Saved {target.Id} {user.name}");
         }
 

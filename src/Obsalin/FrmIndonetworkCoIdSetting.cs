@@ -125,14 +125,14 @@ namespace Obsalin
 
                 fFix = 2;
 
-                if (IntervalListMin.Text == "") IntervalListMin.Text = "3000";
-                if (IntervalListMax.Text == "") IntervalListMax.Text = "5000";
+                if (IntervalListMin.Text == "") IntervalListMin.Text = "1";
+                if (IntervalListMax.Text == "") IntervalListMax.Text = "3";
 
-                if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "625";
-                if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "1055";
+                if (IntervalNextPageMin.Text == "") IntervalNextPageMin.Text = "1";
+                if (IntervalNextPageMax.Text == "") IntervalNextPageMax.Text = "3";
 
-                if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "574";
-                if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "988";
+                if (IntervalDetailMin.Text == "") IntervalDetailMin.Text = "1";
+                if (IntervalDetailMax.Text == "") IntervalDetailMax.Text = "3";
 
                 if (FilterUrls.Text.Right(1) == ",")
                 {
@@ -154,7 +154,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex)
             {

@@ -43,14 +43,14 @@ namespace Obsalin.Tests
             Get("Username").Text = "andi";
             Get("Password").Text = "baru";
             Get("IntervalListMax").Text = "7";
-            Get("IntervalDetailMin").Text = "";
+            Get("IntervalDetailMax").Text = "";
             Get("FilterUrls").Text = "/users/x,";
             ((Button)Get("btnOK")).PerformClick();
             Assert.Equal("andi", Session.Cfg.Username);
             Assert.NotEqual("baru", Session.Cfg.Password);
             Assert.Equal("baru", Session.Cfg.Password.DecryptRSA(Key));
             Assert.Equal(7, Session.Cfg.IntervalListMax);
-            Assert.Equal(574, Session.Cfg.IntervalDetailMin);
+            Assert.Equal(3, Session.Cfg.IntervalDetailMax);
             Assert.Equal("/users/x", Session.Cfg.FilterUrls);
         }
 
