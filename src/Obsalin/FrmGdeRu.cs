@@ -85,7 +85,7 @@ namespace Obsalin
                 string url = link.Groups[1].Value, id = url.TrimEnd('/').Split('/').Last();
                 if (blocked.Any(b => url.StartsWith(b, StringComparison.Ordinal)) || s.ListIds.Contains(id)) continue;
                 s.ListIds.Add(id);
-                s.Targets.Add(new LeadTarget { Id = id, Url = BaseUrl + url });
+                s.Targets.Add(new LeadTarget { Id = id });
             }
             AddLog($"Page {s.Page}: {s.Targets.Count} new users");
             return s.Targets.Count > 0;

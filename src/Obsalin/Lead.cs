@@ -12,7 +12,6 @@ namespace Obsalin
     public class LeadTarget
     {
         public string Id { get; set; }
-        public string Url { get; set; }
     }
 
     public class Log
