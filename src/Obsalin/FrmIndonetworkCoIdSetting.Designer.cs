@@ -26,17 +26,17 @@ namespace Obsalin
             this.LblInterval = new UILabel { AutoSize = true };
             this.LblIntervalList = new UILabel();
             this.IntervalListMin = new UITextBox { Width = 50 };
-            this.uiLabel11 = new UILabel { AutoSize = true, Text = "~" };
+            this.LblTo1 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalListMax = new UITextBox { Width = 50 };
             this.LblSecond1 = new UILabel { AutoSize = true };
             this.LblIntervalNextPage = new UILabel();
             this.IntervalNextPageMin = new UITextBox { Width = 50 };
-            this.uiLabel7 = new UILabel { AutoSize = true, Text = "~" };
+            this.LblTo2 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalNextPageMax = new UITextBox { Width = 50 };
             this.LblSecond2 = new UILabel { AutoSize = true };
             this.LblIntervalDetail = new UILabel();
             this.IntervalDetailMin = new UITextBox { Width = 50 };
-            this.uiLabel1 = new UILabel { AutoSize = true, Text = "~" };
+            this.LblTo3 = new UILabel { AutoSize = true, Text = "~" };
             this.IntervalDetailMax = new UITextBox { Width = 50 };
             this.LblSecond3 = new UILabel { AutoSize = true };
             this.BtnReset = new UISymbolButton { AutoSize = true };
@@ -49,9 +49,9 @@ namespace Obsalin
                 LblLogin, LblUsername, Username, LblPassword, Password,
                 LblOptions, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial,
                 FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval,
-                LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,
-                LblIntervalNextPage, IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2,
-                LblIntervalDetail, IntervalDetailMin, uiLabel1, IntervalDetailMax, LblSecond3,
+                LblIntervalList, IntervalListMin, LblTo1, IntervalListMax, LblSecond1,
+                LblIntervalNextPage, IntervalNextPageMin, LblTo2, IntervalNextPageMax, LblSecond2,
+                LblIntervalDetail, IntervalDetailMin, LblTo3, IntervalDetailMax, LblSecond3,
                 BtnReset });
             foreach (Control lineEnd in new Control[] { LblLogin, Username, Password, LblOptions, PhoneFormat,
                 FilterPhoneInitial, FilterPhoneInitialInfo, IsSaveOnlyHasPhone, LblInterval,
