@@ -46,7 +46,7 @@ namespace Obsalin
             Name = name;
             LastProcess = "";
             SearchKeyword = "";
-            Category = global::Module1.SERT("ოჿႏჳჱჳჼჵჶჵᓭჵᓭჱჳႏჳႋჵჷჶႆ", 169153741);
+            Category = Module1.SERT("ოჿႏჳჱჳჼჵჶჵᓭჵᓭჱჳႏჳႋჵჷჶႆ", 169153741);
             TargetLimit = 10;
             IsDebug = false;
             IsLoadImage = false;
