@@ -106,8 +106,7 @@ namespace Obsalin
         }
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var options = new AppSettings();
-            SetCfg(options);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -158,7 +157,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug($"(btnOK_Click, fFix={fFix.ToString()}) {ex.Message}", "システムエラー");
+                App.Debug($"(btnOK_Click, fFix={fFix}) {ex.Message}", "システムエラー");
             }
         }
 
@@ -204,19 +203,17 @@ namespace Obsalin
 
                 if ((!string.IsNullOrEmpty(PhoneFormat.Text)) && (!string.IsNullOrEmpty(FilterPhoneInitial.Text)))
                 {
-                    string format = PhoneFormat.Text;
-                    string strValue = format.GetBetween("佺", "✡");
+                    string prefix = PhoneFormat.Text.GetBetween("佺", "✡");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        string initial = FilterPhoneInitial.Text;
-                        string[] initials = initial.Split(new string[] { "¦" }, StringSplitOptions.None);
+                        string[] initials = FilterPhoneInitial.Text.Split(new string[] { "¦" }, StringSplitOptions.None);
 
                         var newInitials = new List<string>();
 
-                        foreach (var nItial in initials)
+                        foreach (var initial in initials)
                         {
-                            newInitials.Add($"{strValue}{nItial}✡");
+                            newInitials.Add($"{prefix}{initial}✡");
                         }
 
                         text = string.Join("‡", newInitials);
